@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace TortaVia.NetTrmp.Evaluation.Model.Evaluate
+{
+    /// <summary>
+    /// 评分（会议评分表）实体类
+    /// </summary>
+    [Serializable]
+    public class Grade
+    {
+        public Grade()
+        {
+            Score = 0m;
+        }
+        /// <summary>
+        /// 获取 或设置 记录ID
+        /// </summary>
+        public Guid ID { get; set; }
+
+        /// <summary>
+        /// 获取 或设置 数据属性ID（数据属性字典表ID）
+        /// </summary>
+        public int ModuleID { get; set; }
+
+        /// <summary>
+        /// 获取 或设置 父ID（隶属哪个业务数据ID）
+        /// </summary>
+        public Guid ProjID { get; set; }
+
+        /// <summary>
+        /// 获取 或设置 父ID2（隶属哪个业务数据ID2）
+        /// </summary>
+        public Guid? Proj2ID { get; set; }
+
+        /// <summary>
+        /// 获取 或设置 分数
+        /// </summary>
+        public Decimal Score { get; set; }
+
+        /// <summary>
+        /// 获取 或设置 评分人
+        /// </summary>
+        public string Username { get; set; }
+
+        /// <summary>
+        /// 获取 或设置 创建人
+        /// </summary>
+        public string Creator { get; set; }
+
+        /// <summary>
+        /// 获取 或设置 添加时间
+        /// </summary>
+        public DateTime AddTime { get; set; }
+
+        /// <summary>
+        /// 获取 或设置 修改人
+        /// </summary>
+        public string Editor { get; set; }
+
+        /// <summary>
+        /// 获取 或设置 修改时间
+        /// </summary>
+        public DateTime? UpdateTime { get; set; }
+
+        /// <summary>
+        /// 获取 或设置 标志位（0-未删除 1-已删除）
+        /// </summary>
+        public int DelSign { get; set; }
+
+        /// <summary>
+        /// 将System.Data.DataRow转化为指定的TortaVia.NetTrmp.Evaluation.Model.Evaluate.Grade实体。
+        /// </summary>
+        /// <typeparam name="T">TortaVia.NetTrmp.Evaluation.Model.Evaluate.Grade类型或其派生类型。</typeparam>
+        /// <param name="row">包含DataRow的TortaVia.NetTrmp.Evaluation.Model.Evaluate.Grade。</param>
+        /// <returns>TortaVia.NetTrmp.Evaluation.Model.Evaluate.Grade。</returns>
+        public static T DataRowToModel<T>(DataRow row)
+            where T : Grade, new()
+        {
+            T model = new T
+            {
+                ID = row.Field<Guid>("ID"),
+                ModuleID = row.Field<int>("ModuleID"),
+                ProjID = row.Field<Guid>("ProjID"),
+                Proj2ID = row.Field<Guid?>("Proj2ID"),
+                Score = row.Field<Decimal>("Score"),
+                Username = row.Field<string>("Username"),
+                Creator = row.Field<string>("Creator"),
+                AddTime = row.Field<DateTime>("AddTime"),
+                Editor = row.Field<string>("Editor"),
+                UpdateTime = row.Field<DateTime?>("UpdateTime"),
+                DelSign = row.Field<int>("DelSign")
+            };
+            return model;
+        }
+
+        /// <summary>
+        /// 将System.Data.DataTable转化为IEnumerable&lt;TortaVia.NetTrmp.Evaluation.Model.Evaluate.Grade&gt;。
+        /// </summary>
+        /// <typeparam name="T">TortaVia.NetTrmp.Evaluation.Model.Evaluate.Grade类型或其派生类型。</typeparam>
+        /// <param name="dt">包含数据的DataTable。</param>
+        /// <returns>IEnumerable&lt;TortaVia.NetTrmp.Evaluation.Model.Evaluate.Grade&gt;。</returns>
+        public static List<T> DataTableToList<T>(DataTable dt)
+            where T : Grade, new()
+        {
+            List<T> list = new List<T>(dt.Rows.Count);
+            for( int i = 0; i < dt.Rows.Count; i++ )
+            {
+                list.Add(DataRowToModel<T>(dt.Rows[i]));
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 将IEnumerable&lt;TortaVia.NetTrmp.Evaluation.Model.Evaluate.Grade&gt;转化为System.Data.DataTable。
+        /// </summary>
+        /// <typeparam name="T">TortaVia.NetTrmp.Evaluation.Model.Evaluate.Grade类型或其派生类型。</typeparam>
+        /// <param name="list">Model列表。</param>
+        /// <returns>System.Data.DataTable。</returns>
+        public static DataTable ListToTable<T>(IEnumerable<T> list)
+            where T : Grade
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("ID", typeof(Guid));
+            dt.Columns.Add("ModuleID", typeof(int));
+            dt.Columns.Add("ProjID", typeof(Guid));
+            dt.Columns.Add("Proj2ID", typeof(Guid));
+            dt.Columns.Add("Score", typeof(Decimal));
+            dt.Columns.Add("Username", typeof(string));
+            dt.Columns.Add("Creator", typeof(string));
+            dt.Columns.Add("AddTime", typeof(DateTime));
+            dt.Columns.Add("Editor", typeof(string));
+            dt.Columns.Add("UpdateTime", typeof(DateTime));
+            dt.Columns.Add("DelSign", typeof(int));
+
+            foreach( T m in list )
+            {
+                DataRow row = dt.NewRow();
+                row.SetField("ID", m.ID);
+                row.SetField("ModuleID", m.ModuleID);
+                row.SetField("ProjID", m.ProjID);
+                row.SetField("Proj2ID", m.Proj2ID);
+                row.SetField("Score", m.Score);
+                row.SetField("Username", m.Username);
+                row.SetField("Creator", m.Creator);
+                row.SetField("AddTime", m.AddTime);
+                row.SetField("Editor", m.Editor);
+                row.SetField("UpdateTime", m.UpdateTime);
+                row.SetField("DelSign", m.DelSign);
+                dt.Rows.Add(row);
+            }
+            return dt;
+        }
+
+
+        /// <summary>
+        /// 获取 MessageTypeId
+        /// </summary>
+        public static string MessageTypeId { get; } = typeof(Grade).FullName;
+    }
+}
