@@ -39,6 +39,7 @@ namespace TortaVia.NetTrmp.Evaluation.Model.Tests
 
             AssertRoundTrip(items, dt, Satisfaction.Table.DataTableToArray<Satisfaction.Table>(dt),
                 "Name", "UseCompany", "creator", "update_person", "update_time");
+            Assert.Equal(2, Satisfaction.Table.DataTableToArray<Satisfaction.TableListInfo>(dt)[0].IsUser);
         }
 
         [Fact]

@@ -136,7 +136,7 @@ namespace TortaVia.NetTrmp.Evaluation.Model.Satisfaction
         public int QuestionNum { get; set; }
 
         public int TotalScore { get; set; }
-        public int? IsUser { get; set; }
+        public new int? IsUser { get { return base.IsUser; } set { base.IsUser = value ?? 0; } }
 
 		/// <summary>
 		/// 班级id
